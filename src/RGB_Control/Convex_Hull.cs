@@ -68,6 +68,7 @@ namespace RGB_Control
                     {
                         p0 = ptList[i];
                         minIndex = (byte)i;
+                        min = ptList[i].Y;
                     }
                 }
             }

@@ -505,7 +505,7 @@ namespace RGB_Control
             decimalEquivalent = textboxStringToDecimal(addr.Substring(0, 2));
             tempArray_9[1] = Convert.ToByte(decimalEquivalent.ToString());
 
-            byte ret1 = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, (byte)17, tempArray_9);        // Serial version
+            byte ret1 = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, (byte)9, tempArray_9);        // Serial version
         }
 
         /// <summary>
