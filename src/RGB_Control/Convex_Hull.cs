@@ -13,7 +13,7 @@ namespace RGB_Control
         public Point p0;
         int listLen;
         float p0Angle;
-        byte minIndex;
+        int minIndex;
         
         
         public Convex_Hull(Point[] gList)
@@ -52,7 +52,7 @@ namespace RGB_Control
         void findMinPt(Point[] ptList)
         {
             int min = 2000000000;
-            for (byte i = 0; i < listLen; i++)
+            for (int i = 0; i < listLen; i++)
             {
                 if (ptList[i].Y <= min)
                 {
@@ -61,13 +61,13 @@ namespace RGB_Control
                         if (ptList[i].X < p0.X)
                         {
                             p0 = ptList[i];
-                            minIndex = (byte)i;
+                            minIndex = i;
                         }
                     }
                     else
                     {
                         p0 = ptList[i];
-                        minIndex = (byte)i;
+                        minIndex = i;
                         min = ptList[i].Y;
                     }
                 }
@@ -77,7 +77,7 @@ namespace RGB_Control
             listLen--;
             if (minIndex < listLen)
             {
-                for (byte p = minIndex; p < listLen; p++)
+                for (int p = minIndex; p < listLen; p++)
                 {
                     ptList[p] = ptList[p + 1];
                 }
@@ -88,12 +88,12 @@ namespace RGB_Control
         {
             p0Angle = (float)Math.Atan((float)p0.Y / p0.X);
             int p;
-            for (byte i = 1; i <= listLen; i++)
+            for (int i = 1; i < listLen; i++)
             {
                 Point sTemp = new Point();
                 sTemp = ptList[i];
                 // Subtracting p0Angle from both sides leaves the order unchanged.
-                for (p = i - 1; p > 0 && Math.Atan((float)ptList[p].Y / ptList[p].X) - p0Angle > Math.Atan((float)sTemp.Y / sTemp.X) - p0Angle ; p--)
+                for (p = i - 1; p >= 0 && Math.Atan((float)ptList[p].Y / ptList[p].X) - p0Angle > Math.Atan((float)sTemp.Y / sTemp.X) - p0Angle ; p--)
                 {
                     ptList[p + 1] = ptList[p];
                 }

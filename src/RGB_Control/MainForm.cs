@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using PowerLineBridgeDriver;
 
@@ -78,7 +79,8 @@ namespace RGB_Control
                 Convex_Hull hull = new Convex_Hull(gamut);
                 List<Point> polygon = new List<Point>();
                 polygon.Add(hull.p0);
-                polygon.AddRange(hull.getHull());
+                //the hull's last slot only repeats a point after p0 is taken out
+                polygon.AddRange(hull.getHull().Take(gamut.Length - 1));
 
                 using (Graphics g = Graphics.FromImage(chart))
                 {

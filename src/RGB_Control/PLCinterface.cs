@@ -69,7 +69,7 @@ namespace RGB_Control
                     {
                         slavePhyAddr[deletedSlaveIndex - 1] = slavePhyAddr[deletedSlaveIndex];
                     }
-                    slavePhyAddr[deletedSlaveIndex] = "";
+                    slavePhyAddr[deletedSlaveIndex - 1] = "";
                     totalSlavesAvail--;
                 }
             }
@@ -308,7 +308,7 @@ namespace RGB_Control
                 retryCount++;
             } while ((retryCount < 3) & (retVal != 0x39));
 
-            if (retryCount < 3)
+            if (retVal == 0x39)
                 return true;
             else
                 return false;

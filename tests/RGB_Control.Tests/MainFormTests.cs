@@ -1,5 +1,9 @@
 using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
+using CyUSB;
 using Xunit;
 
 namespace RGB_Control.Tests
@@ -9,9 +13,9 @@ namespace RGB_Control.Tests
         const string Bridge = "04B4 F232 PLB0001 01 chip.reg USB-I2C Bridge";
         static readonly byte[] Node = { 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08 };
 
-        static Rig WithNode()
+        static Rig WithNode(params string[] moreBridges)
         {
-            Rig rig = new Rig(Bridge).Connect();
+            Rig rig = new Rig(new[] { Bridge }.Concat(moreBridges).ToArray()).Connect();
             rig.NodeMessage(0x00, Node);
             Rig.Get<ListBox>(rig.Main, "nodeListBox").SelectedIndex = 0;
             Rig.Get<TextBox>(rig.Main, "logicalAddrTextBox").Text = "2A";
@@ -69,21 +73,24 @@ namespace RGB_Control.Tests
             }
         }
 
-        [Fact]
-        public void ConnectNode_DrawsTheGamutReply_AndTellsTheOtherMasters()
+        [Theory]
+        [InlineData(new byte[] { 0x19, 0x00, 0x0C, 0xE4, 0x05, 0xDC, 0x02, 0x58, 0x0B, 0xB8, 0x17, 0x70 })]    // the top corner last
+        [InlineData(new byte[] { 0x0B, 0xB8, 0x17, 0x70, 0x05, 0xDC, 0x02, 0x58, 0x19, 0x00, 0x0C, 0xE4 })]    // first, the others out of order
+        public void ConnectNode_DrawsTheGamutReply_AndTellsTheOtherMasters(byte[] gamut)
         {
             using (Rig rig = WithNode())
             {
-                rig.Put(0x4A, 0x19, 0x00, 0x0C, 0xE4, 0x0B, 0xB8, 0x17, 0x70, 0x05, 0xDC, 0x02, 0x58);
+                rig.Put(0x4A, gamut);
                 rig.Put(0x49, 0x34);
                 rig.Put(0x69, 0x02);
                 Rig.Call(rig.Main, "connectNodeButton_Click");
 
-                // The corners, through CIEtoXYDisplay: (342, 286), (183, 159) and (113, 412).
+                // The corners, through CIEtoXYDisplay: (342, 286), (183, 159) and (113, 412), and
+                // the middle of each side.
                 Bitmap chart = (Bitmap)Rig.Get<PictureBox>(rig.Main, "chartPictureBox").Image;
-                Assert.Equal(Color.Black.ToArgb(), chart.GetPixel(342, 286).ToArgb());
-                Assert.Equal(Color.Black.ToArgb(), chart.GetPixel(183, 159).ToArgb());
-                Assert.Equal(Color.Black.ToArgb(), chart.GetPixel(113, 412).ToArgb());
+                foreach (Point p in new[] { new Point(342, 286), new Point(183, 159), new Point(113, 412),
+                    new Point(262, 222), new Point(148, 285), new Point(227, 349) })
+                    Assert.Equal(Color.Black.ToArgb(), chart.GetPixel(p.X, p.Y).ToArgb());
 
                 byte[] regs = rig.Regs();
                 Assert.Equal(0x42, regs[0x10]);
@@ -98,7 +105,7 @@ namespace RGB_Control.Tests
         [Fact]
         public void Ping_ReportsTheNodesAnswerAndItsAbsence()
         {
-            using (Rig rig = WithNode())
+            using (Rig rig = WithNode("04B4 F232 PLB0002 01 b.reg B", "04B4 F232 PLB0003 01 c.reg C", "04B4 F232 PLB0004 01 d.reg D"))
             {
                 ToolStripStatusLabel status = Rig.Get<ToolStripStatusLabel>(rig.Main, "statusLabel");
                 rig.Put(0x49, 0x39);
@@ -112,6 +119,33 @@ namespace RGB_Control.Tests
                 rig.Put(0x69, 0x80);
                 Rig.Call(rig.Main, "pingButton_Click");
                 Assert.Equal("No answer from node", status.Text);
+
+                // An answer to the third and last send: each send moves the link on to the next
+                // chip, and only the fourth has the answer.
+                byte[] quiet = new byte[256], answer = new byte[256];
+                quiet[0x69] = 0x80;
+                answer[0x49] = 0x39;
+                answer[0x69] = 0x83;
+                File.WriteAllBytes(Path.Combine(rig.Dir, "b.reg"), quiet);
+                File.WriteAllBytes(Path.Combine(rig.Dir, "c.reg"), quiet);
+                File.WriteAllBytes(Path.Combine(rig.Dir, "d.reg"), answer);
+                rig.Put(0x00, 0x00);
+                CyHidDevice[] chips = Rig.Get<CyHidDevice[]>(rig.Dialog, "plbDevices");
+                Thread sends = new Thread(() =>
+                {
+                    string[] files = { "chip.reg", "b.reg", "c.reg" };
+                    for (int i = 0; i < files.Length; i++)
+                    {
+                        while (rig.Peek(files[i])[0x00] != 0x7F)
+                            Thread.Sleep(1);
+                        MainForm.bridge.serialIF.dev = chips[i + 1];
+                    }
+                });
+                sends.IsBackground = true;
+                sends.Start();
+                Rig.Call(rig.Main, "pingButton_Click");
+                Assert.True(sends.Join(1000));
+                Assert.Equal("Node answered", status.Text);
             }
         }
 

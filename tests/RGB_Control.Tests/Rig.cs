@@ -47,6 +47,24 @@ namespace RGB_Control.Tests
             return File.ReadAllBytes(Path.Combine(Dir, file));
         }
 
+        /// <summary>
+        /// Reads a register file while the program may be writing it: all zero while it is cut short.
+        /// </summary>
+        public byte[] Peek(string file)
+        {
+            byte[] regs = new byte[256];
+            try
+            {
+                using (FileStream f = new FileStream(Path.Combine(Dir, file), FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    if (f.Read(regs, 0, regs.Length) == regs.Length)
+                        return regs;
+            }
+            catch (IOException)
+            {
+            }
+            return new byte[256];
+        }
+
         public void Put(int register, params byte[] values)
         {
             byte[] regs = File.Exists(Path.Combine(Dir, "chip.reg")) ? Regs() : new byte[256];

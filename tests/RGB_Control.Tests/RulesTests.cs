@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -60,6 +61,22 @@ namespace RGB_Control.Tests
         {
             Convex_Hull hull = new Convex_Hull(new[] { new Point(5, 2), new Point(3, 2), new Point(4, 9) });
             Assert.Equal(new Point(3, 2), hull.p0);
+        }
+
+        [Fact]
+        public void ConvexHull_OrdersEveryOtherPointByAngle_TheFirstToo_AndTakesMoreThan255Points()
+        {
+            Point[] points = new Point[300];
+            for (int i = 0; i < points.Length; i++)
+                points[i] = new Point(i + 1, i == 280 ? 0 : 1000 + i);     // the angle falls as i grows
+
+            Convex_Hull hull = null;
+            Thread run = new Thread(() => hull = new Convex_Hull(points));
+            run.IsBackground = true;
+            run.Start();
+            Assert.True(run.Join(10000));
+            Assert.Equal(points[280], hull.p0);
+            Assert.Equal(points.Where((p, i) => i != 280).Reverse(), hull.getHull().Take(299));
         }
     }
 }
