@@ -715,7 +715,6 @@ namespace RGB_Control
                 }
                 else if (holder == " ")
                 {
-                    number = number;
                     continue;
                 }
 

@@ -21,7 +21,6 @@ namespace RGB_Control
         /// </summary>
         private int totalSlavesAvail;
 
-        private byte b;
         public PLCinterface()
         {
             totalSlavesAvail = 0;
