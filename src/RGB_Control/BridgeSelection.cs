@@ -144,7 +144,7 @@ namespace RGB_Control
             {
                 // Formats the address as two hex digits, for example 255 becomes "FF".
                 // setDestAddrLog parses this back into the same byte.
-                if (pingNodeifAvail(((byte)i).ToString("X2")) == true) 
+                if (pingNodeifAvail(i.ToString("X2")) == true) 
                 {
                     assignMasterLogicalAddr((byte)i);
 
@@ -273,8 +273,8 @@ namespace RGB_Control
                     //Search for only the Device with the product IDs from our USBI2C control.
                     //if mods are ever made to the EZ-USB/I2C side to operate differenrly
                     //these will need to be changed.
-                    if (thePLBDevice.VendorID == (int)0x04B4 &&
-                        thePLBDevice.ProductID == (int)0xF232 &&
+                    if (thePLBDevice.VendorID == 0x04B4 &&
+                        thePLBDevice.ProductID == 0xF232 &&
                         thePLBDevice.SerialNumber != null)
                     {
                         //saves off our matched devices in an array 
@@ -365,18 +365,18 @@ namespace RGB_Control
                 //run the test and restore the previous state after
                 MainForm.bridge.serialIF.dev = plbDevices[USBI2Cbridges.SelectedIndex];
 
-                slaveAddress = (byte)0x7A;
+                slaveAddress = 0x7A;
 
                 //try 7A first
                 int success = MainForm.bridge.serialIF.write1(slaveAddress, 1, 0x01);
                 if (success == 0)
                 {
                     //See if 01 works...
-                    slaveAddress = (byte)0x01;
+                    slaveAddress = 0x01;
                 }
 
                 //flash the green LED
-                for (byte i = 0; i < (2); i++)
+                for (byte i = 0; i < 2; i++)
                 {
                     MainForm.bridge.serialIF.write1(slaveAddress, 1, 0x01);
                     System.Threading.Thread.Sleep(310);
@@ -407,14 +407,14 @@ namespace RGB_Control
         {
             RadioButton btn = (RadioButton)sender;
 
-            if ((string)"usbi2cExtPwrRadioButton" == btn.Name)
+            if ("usbi2cExtPwrRadioButton" == btn.Name)
             {
-                poweringMode = (byte)0x00;
+                poweringMode = 0x00;
                 MainForm.bridge.serialIF.SetDevicePower(poweringMode);
             }
-            else if ((string)"usbi2c5VPwrRadioButton" == btn.Name)
+            else if ("usbi2c5VPwrRadioButton" == btn.Name)
             {
-                poweringMode = (byte)0x01;
+                poweringMode = 0x01;
                 MainForm.bridge.serialIF.SetDevicePower(poweringMode);
             }
         }
@@ -428,13 +428,13 @@ namespace RGB_Control
         {
             RadioButton btn = (RadioButton)sender;
 
-            if ((string)"0x01" == btn.Text)
+            if ("0x01" == btn.Text)
             {
-                MainForm.bridge.serialIF.slaveAddress = (byte)0x01;
+                MainForm.bridge.serialIF.slaveAddress = 0x01;
             }
-            else if ((string)"0x7A" == btn.Text)
+            else if ("0x7A" == btn.Text)
             {
-                MainForm.bridge.serialIF.slaveAddress = (byte)0x7A;
+                MainForm.bridge.serialIF.slaveAddress = 0x7A;
             }
         }
 
@@ -447,17 +447,17 @@ namespace RGB_Control
         {
             RadioButton btn = (RadioButton)sender;
 
-            if ((string)"50 KHz" == btn.Text)
+            if ("50 KHz" == btn.Text)
             {
-                MainForm.bridge.serialIF.SetI2CClockRate((byte)0x28);
+                MainForm.bridge.serialIF.SetI2CClockRate(0x28);
             }
-            else if ((string)"100 KHz" == btn.Text)
+            else if ("100 KHz" == btn.Text)
             {
-                MainForm.bridge.serialIF.SetI2CClockRate((byte)0x20);
+                MainForm.bridge.serialIF.SetI2CClockRate(0x20);
             }
-            else if ((string)"400 KHz" == btn.Text)
+            else if ("400 KHz" == btn.Text)
             {
-                MainForm.bridge.serialIF.SetI2CClockRate((byte)0x24);
+                MainForm.bridge.serialIF.SetI2CClockRate(0x24);
             }
         }
 
@@ -602,7 +602,7 @@ namespace RGB_Control
             // Register 0x69 is read as the status byte. If selecting that register fails, 0 is
             // returned instead.
             if (MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x69) == 0)
-                return (byte)(0x00);
+                return 0x00;
 
             reg_val = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);
 
@@ -616,7 +616,7 @@ namespace RGB_Control
             byte[] sendLogDataArr = new byte[2];
             sendLogDataArr[0] = 0x00;
             sendLogDataArr[1] = 0x7F;
-            byte success = (byte)0;
+            byte success = 0;
             success = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, sendLogDataArr);
             // Only a return of 2 lets the send go on. Any other count skips setting bit 7.
             if (success != 2)
@@ -639,7 +639,7 @@ namespace RGB_Control
 
             spsWriteData[0] = 0x06;
             spsWriteData[1] = rxRegVal[0];
-            success = (byte)0;
+            success = 0;
             success = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, spsWriteData);
 
         }
@@ -685,32 +685,32 @@ namespace RGB_Control
 
                 if (holder.ToUpper() == "A")
                 {
-                    number += (int)(Math.Pow(16, (double)(s.Length - i - 1)) * 10);
+                    number += (int)(Math.Pow(16, s.Length - i - 1) * 10);
                     continue;
                 }
                 else if (holder.ToUpper() == "B")
                 {
-                    number += (int)(Math.Pow(16, (double)(s.Length - i - 1)) * 11);
+                    number += (int)(Math.Pow(16, s.Length - i - 1) * 11);
                     continue;
                 }
                 else if (holder.ToUpper() == "C")
                 {
-                    number += (int)(Math.Pow(16, (double)(s.Length - i - 1)) * 12);
+                    number += (int)(Math.Pow(16, s.Length - i - 1) * 12);
                     continue;
                 }
                 else if (holder.ToUpper() == "D")
                 {
-                    number += (int)(Math.Pow(16, (double)(s.Length - i - 1)) * 13);
+                    number += (int)(Math.Pow(16, s.Length - i - 1) * 13);
                     continue;
                 }
                 else if (holder.ToUpper() == "E")
                 {
-                    number += (int)(Math.Pow(16, (double)(s.Length - i - 1)) * 14);
+                    number += (int)(Math.Pow(16, s.Length - i - 1) * 14);
                     continue;
                 }
                 else if (holder.ToUpper() == "F")
                 {
-                    number += (int)(Math.Pow(16, (double)(s.Length - i - 1)) * 15);
+                    number += (int)(Math.Pow(16, s.Length - i - 1) * 15);
                     continue;
                 }
                 else if (holder == " ")
@@ -720,7 +720,7 @@ namespace RGB_Control
 
                 int temp = Convert.ToInt32(holder);
 
-                number += (int)(Math.Pow(16, (double)(s.Length - i - 1)) * temp);
+                number += (int)(Math.Pow(16, s.Length - i - 1) * temp);
             }
 
             return number;

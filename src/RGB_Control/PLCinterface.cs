@@ -371,7 +371,7 @@ namespace RGB_Control
 
             tempArray_2[0] = 0x10;
             tempArray_2[1] = ID;
-            retVal = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, (byte)2, tempArray_2);     // Serial version
+            retVal = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, tempArray_2);     // Serial version
         }
 
         /// <summary>
@@ -420,7 +420,7 @@ namespace RGB_Control
 
             tempArray_2[1] |= tempRetryCount;
 
-            ret1 = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, (byte)2, tempArray_2);     // Serial version
+            ret1 = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, tempArray_2);     // Serial version
         }
 
         /// <summary>
@@ -474,7 +474,7 @@ namespace RGB_Control
             decimalEquivalent = textboxStringToDecimal(addr.Substring(0, 2));
             tempArray_9[1] = Convert.ToByte(decimalEquivalent.ToString());
 
-            byte ret1 = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, (byte)9, tempArray_9);	// for Serial version
+            byte ret1 = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 9, tempArray_9);	// for Serial version
         }
 
         /// <summary>
@@ -504,7 +504,7 @@ namespace RGB_Control
             decimalEquivalent = textboxStringToDecimal(addr.Substring(0, 2));
             tempArray_9[1] = Convert.ToByte(decimalEquivalent.ToString());
 
-            byte ret1 = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, (byte)9, tempArray_9);        // Serial version
+            byte ret1 = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 9, tempArray_9);        // Serial version
         }
 
         /// <summary>
@@ -518,7 +518,7 @@ namespace RGB_Control
 
             int decimalEquivalent = textboxStringToDecimal(logicalAddr);
             tempArray[1] = Convert.ToByte(decimalEquivalent.ToString());
-            byte ret1 = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, (byte)2, tempArray);     // Serial version
+            byte ret1 = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, tempArray);     // Serial version
 
         }
 
