@@ -473,13 +473,11 @@ namespace RGB_Control
 
         public void setPayloadLength(byte len)
         {
-            byte[] rxRegVal = new byte[1];
-
             if (MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x06) == 0)
                 return;
 
             //read current value in order not to overwrite upper bits of register
-            rxRegVal = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);
+            byte[] rxRegVal = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);
 
             // Clears bits 0-4 and keeps bits 5-7, then ORs len into the low five bits. Example:
             // the register holds 0xA3 and len is 0x04, which gives 0xA0 | 0x04 = 0xA4. len must
@@ -491,7 +489,7 @@ namespace RGB_Control
 
             spsWriteData[0] = 0x06;
             spsWriteData[1] = rxRegVal[0];
-            Byte success = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, spsWriteData);
+            MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, spsWriteData);
            
         }
 
@@ -501,7 +499,7 @@ namespace RGB_Control
             byte[] wbuf = new byte[2];
             wbuf[0] = 0x10;  //TX Payload command RegisTER
             wbuf[1] = ID; 
-            byte success = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, wbuf);
+            MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, wbuf);
         }
 
 
@@ -547,15 +545,10 @@ namespace RGB_Control
 
             else
             {
-                byte count = new byte();
-                count = 0;
-                count = (byte)Convert.ToInt16(retryCount);
-                configArr[1] |= count;
+                configArr[1] |= (byte)Convert.ToInt16(retryCount);
             }
 
-            Byte success = new byte();
-            success = 0;
-            success = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, configArr);
+            MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, configArr);
 
 
         }
@@ -573,7 +566,7 @@ namespace RGB_Control
             // more than "FF".
             daLogArr[1] = Convert.ToByte(holder.ToString());
 
-            byte success = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, daLogArr);
+            MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, daLogArr);
 
         }
 
@@ -597,14 +590,12 @@ namespace RGB_Control
 
         public byte getStatusByte()
         {
-            byte[] reg_val = new byte[1];
-
             // Register 0x69 is read as the status byte. If selecting that register fails, 0 is
             // returned instead.
             if (MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x69) == 0)
                 return 0x00;
 
-            reg_val = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);
+            byte[] reg_val = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);
 
             return reg_val[0];
         }
@@ -616,19 +607,16 @@ namespace RGB_Control
             byte[] sendLogDataArr = new byte[2];
             sendLogDataArr[0] = 0x00;
             sendLogDataArr[1] = 0x7F;
-            byte success = 0;
-            success = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, sendLogDataArr);
+            byte success = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, sendLogDataArr);
             // Only a return of 2 lets the send go on. Any other count skips setting bit 7.
             if (success != 2)
                 return;
-
-            byte[] rxRegVal = new byte[1];
 
             if (MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x06) == 0)
                 return;
 
             //read current value in order not to overwrite upper bits of register
-            rxRegVal = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);
+            byte[] rxRegVal = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);
 
             // Read-modify-write again, so the payload length set earlier in the low bits of
             // register 0x06 survives when bit 7 is raised.
@@ -639,23 +627,19 @@ namespace RGB_Control
 
             spsWriteData[0] = 0x06;
             spsWriteData[1] = rxRegVal[0];
-            success = 0;
-            success = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, spsWriteData);
+            MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, spsWriteData);
 
         }
 
         //Wait until there is a good TX action or x ms have passed
         public void waitMaxXmilliseconds(int x)
         {
-
-            byte error = new byte();
-            error = 0;
             // Polls the status register about every 100 ms and stops early once bit 7 is set. With
             // x = 510 there are up to six polls (510, 410 … 10), so the wait can reach about 600
             // ms.
             while (x > 0)
             {
-                error = getStatusByte();
+                byte error = getStatusByte();
 
                 if ((error & 0x80) == 0x80)
                 {

@@ -90,8 +90,7 @@ namespace RGB_Control
             int p;
             for (int i = 1; i < listLen; i++)
             {
-                Point sTemp = new Point();
-                sTemp = ptList[i];
+                Point sTemp = ptList[i];
                 // Subtracting p0Angle from both sides leaves the order unchanged.
                 for (p = i - 1; p >= 0 && Math.Atan((float)ptList[p].Y / ptList[p].X) - p0Angle > Math.Atan((float)sTemp.Y / sTemp.X) - p0Angle ; p--)
                 {

@@ -32,7 +32,6 @@ namespace RGB_Control
         /// </summary>
         public bool newMsgReceived()
         {
-            Byte returnByte = 0;
             byte ret1 = MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x40);
             if (ret1==0)
             {
@@ -40,9 +39,8 @@ namespace RGB_Control
             }
             else
             {
-                byte[] readByteArray = new byte[1];
-                readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);
-                returnByte = readByteArray[0];
+                byte[] readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);
+                Byte returnByte = readByteArray[0];
                 if ((returnByte & 0x80) == 0x80)
                     return true;
                 else
@@ -84,12 +82,10 @@ namespace RGB_Control
         /// </summary>
         public int checkForNewSlave()
         {
-            String getReceivedAddr = "";
-            
             if (getSourceAddress(1) == "00")
             {
                 shutOffReceiver();
-                getReceivedAddr = getReceivedData(8);
+                String getReceivedAddr = getReceivedData(8);
                 for (int i = 0; i < totalSlavesAvail; i++)
                 {
                     if (String.Compare(slavePhyAddr[i], getReceivedAddr) == 0)
@@ -154,12 +150,11 @@ namespace RGB_Control
         /// </summary>
         public string checkIfNodeIsActive()
         {
-            string getReceivedAddr = "";
             if (commandIDReceived() == 0x41)
             {
                 if (getSourceAddress(1) == "00")
                 {
-                    getReceivedAddr = getReceivedData(8);
+                    string getReceivedAddr = getReceivedData(8);
                     for (int i = 0; i < totalSlavesAvail; i++)
                     {
                         if (String.Compare(slavePhyAddr[i], getReceivedAddr) == 0)
@@ -179,13 +174,11 @@ namespace RGB_Control
         /// </summary>
         public String getSourceAddress(byte len)
         {
-            byte[] readByteArray = new byte[len];
-            byte ret1 = 0;
-            ret1 = MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x41);       // for Serial version
+            byte ret1 = MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x41);       // for Serial version
             if (ret1==0)
                 return null;
 
-            readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, len);     // for Serial version
+            byte[] readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, len);     // for Serial version
             String getReceivedAddr = ByteArrayToString(readByteArray);
             return getReceivedAddr;
         }
@@ -196,17 +189,14 @@ namespace RGB_Control
         /// </summary>
         public String getReceivedData(byte len)
         {
-            String getReceivedAddr = "";
-            byte[] readByteArray = new byte[len];
-            byte ret1;
-            ret1 = MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x4A);       // for Serial version
+            byte ret1 = MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x4A);       // for Serial version
 
             if (ret1 == 0)
                 return null;
 
-            readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, len);     // for Serial version
+            byte[] readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, len);     // for Serial version
 
-            getReceivedAddr = ByteArrayToString(readByteArray);
+            String getReceivedAddr = ByteArrayToString(readByteArray);
             return getReceivedAddr;
         }
 
@@ -216,14 +206,12 @@ namespace RGB_Control
         /// </summary>
         public Byte[] getReceivedData1(byte len)
         {
-            byte ret1;
-            ret1 = MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x4A);       // for Serial version
+            byte ret1 = MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x4A);       // for Serial version
 
             if (ret1 == 0)
                 return null;
 
-            byte[] readByteArray = new byte[len];
-            readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, len);     // for Serial version
+            byte[] readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, len);     // for Serial version
 
             return readByteArray;
         }
@@ -278,7 +266,6 @@ namespace RGB_Control
                 send();
                 waitMaxXmilliseconds(1550);
                 count2 = 0;
-                retVal = 0;
                 retVal = getStatusByte();
                 if ((retVal & 0x20) == 0x00)     // Command has been acknowledged and transmitted
                 {
@@ -366,12 +353,11 @@ namespace RGB_Control
         /// </summary>
         public void setCommandID(byte ID)
         {
-            int retVal;
             byte[] tempArray_2 = new byte[2];
 
             tempArray_2[0] = 0x10;
             tempArray_2[1] = ID;
-            retVal = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, tempArray_2);     // Serial version
+            MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, tempArray_2);     // Serial version
         }
 
         /// <summary>
@@ -382,7 +368,6 @@ namespace RGB_Control
         /// </summary>
         public void messagingTXConfig(string sourceType, string destType, string serviceType, string retryCount)
         {
-            byte ret1;
             byte[] tempArray_2 = new byte[2];
 
             tempArray_2[0] = 0x07;
@@ -415,12 +400,9 @@ namespace RGB_Control
                 retryCount = "15";
             }
 
-            byte tempRetryCount = 0;
-            tempRetryCount = (byte)Convert.ToInt16(retryCount);
+            tempArray_2[1] |= (byte)Convert.ToInt16(retryCount);
 
-            tempArray_2[1] |= tempRetryCount;
-
-            ret1 = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, tempArray_2);     // Serial version
+            MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, tempArray_2);     // Serial version
         }
 
         /// <summary>
@@ -430,20 +412,19 @@ namespace RGB_Control
         /// </summary>
         public void setPayloadLength(byte len)
         {
-            byte[] readByteArray = new byte[1];
             byte[] tempArray = new byte[2];
 
             byte ret1 = MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x06);
             if (ret1 == 0)
                 return;
 
-            readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);     // for Serial version
+            byte[] readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);     // for Serial version
             readByteArray[0] &= 0b1110_0000;
             readByteArray[0] |= len;
 
             tempArray[0] = 0x06;
             tempArray[1] = readByteArray[0];
-            byte ret2 = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, tempArray);       //Serial Version
+            MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, tempArray);       //Serial Version
         }
 
         /// <summary>
@@ -474,7 +455,7 @@ namespace RGB_Control
             decimalEquivalent = textboxStringToDecimal(addr.Substring(0, 2));
             tempArray_9[1] = Convert.ToByte(decimalEquivalent.ToString());
 
-            byte ret1 = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 9, tempArray_9);	// for Serial version
+            MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 9, tempArray_9);	// for Serial version
         }
 
         /// <summary>
@@ -504,7 +485,7 @@ namespace RGB_Control
             decimalEquivalent = textboxStringToDecimal(addr.Substring(0, 2));
             tempArray_9[1] = Convert.ToByte(decimalEquivalent.ToString());
 
-            byte ret1 = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 9, tempArray_9);        // Serial version
+            MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 9, tempArray_9);        // Serial version
         }
 
         /// <summary>
@@ -518,7 +499,7 @@ namespace RGB_Control
 
             int decimalEquivalent = textboxStringToDecimal(logicalAddr);
             tempArray[1] = Convert.ToByte(decimalEquivalent.ToString());
-            byte ret1 = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, tempArray);     // Serial version
+            MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, tempArray);     // Serial version
 
         }
 
@@ -528,8 +509,7 @@ namespace RGB_Control
             byte[] dataByte = new byte[2];
             dataByte[0] = 0x11;
             dataByte[1] = txData;
-            int retLen;
-            retLen = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, (byte)dataByte.Length, dataByte);
+            MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, (byte)dataByte.Length, dataByte);
 
         }
 
@@ -540,12 +520,11 @@ namespace RGB_Control
         public byte commandIDReceived()
         {
 
-            byte[] readByteArray = new byte[1];
             byte ret1 = MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x49);
             if (ret1 == 0)
                 return 0;
 
-            readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);     // for Serial version
+            byte[] readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);     // for Serial version
             return readByteArray[0];
         }
 
@@ -555,19 +534,18 @@ namespace RGB_Control
         /// </summary>
         public void clearNewRxBit()
         {
-            byte[] readByteArray = new byte[1];
             byte[] tempArray = new byte[2];
 
             byte ret1 = MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x40);
             if (ret1 == 0)
                 return;
 
-            readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);     // for Serial version
+            byte[] readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);     // for Serial version
             readByteArray[0] &= 0b0111_1111;
 
             tempArray[0] = 0x40;
             tempArray[1] = readByteArray[0];
-            byte ret2 = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, tempArray);       //Serial Version
+            MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, tempArray);       //Serial Version
         }
 
         /// <summary>
@@ -641,24 +619,22 @@ namespace RGB_Control
             byte[] tempArray_2 = new byte[2];
             tempArray_2[0] = 0x00;
             tempArray_2[1] = 0x7f;
-            byte ret1 = 0;
-            ret1 = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, tempArray_2);
+            byte ret1 = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, tempArray_2);
 
             if (ret1 != 2)
                 return;
 
-            byte[] readByteArray = new byte[1];
             if (MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x06) == 0)
             {
                 return;
             }
-            readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);
+            byte[] readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);
             readByteArray[0] |= 0b1000_0000;
 
             byte[] tempArray = new byte[2];
             tempArray[0] = 0x06;
             tempArray[1] = readByteArray[0];
-            ret1 = MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, tempArray);
+            MainForm.bridge.serialIF.write2(MainForm.bridge.serialIF.slaveAddress, 2, tempArray);
         }
 
         /// <summary>
@@ -724,13 +700,11 @@ namespace RGB_Control
         /// </summary>
         public String getSelfLA()
         {
-            byte ret1;
-            ret1 = MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x01);       // for Serial version
+            byte ret1 = MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x01);       // for Serial version
             if (ret1 == 0)
                 return null;
-            byte[] readByteArray = new byte[1];
 
-            readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);
+            byte[] readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);
             String selfLA = ByteArrayToString(readByteArray);
             return selfLA;
         }
@@ -740,13 +714,11 @@ namespace RGB_Control
         /// </summary>
         public byte getSelfLA_InByte()
         {
-            byte ret1;
-            ret1 = MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x01);
+            byte ret1 = MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x01);
             if (ret1 == 0)
                 return 0;
-            byte[] readByteArray = new byte[1];
 
-            readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);
+            byte[] readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);
             return readByteArray[0];
         }
 
@@ -757,13 +729,11 @@ namespace RGB_Control
         /// </summary>
         public int checkResponseForSuccess()
         {
-            byte[] readByteArray = new byte[1];
-            byte ret1;
-            ret1 = MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x4A);       // for Serial version
+            byte ret1 = MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x4A);       // for Serial version
             if (ret1 == 0)
                 return 0;
 
-            readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);
+            byte[] readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);
             if (readByteArray[0] == 0x00)
                 return 1;
             else if (readByteArray[0] == 0x01)
@@ -778,10 +748,9 @@ namespace RGB_Control
         /// </summary>
         public void waitMaxXmilliseconds(int x)
         {
-            Byte retVal = 0;
             while (x > 0)
             {
-                retVal = getStatusByte();
+                Byte retVal = getStatusByte();
                 if ((retVal & 0x80) == 0x80)
                 {
                     return;
@@ -799,12 +768,10 @@ namespace RGB_Control
         /// </summary>
         public byte getStatusByte()
         {
-            byte ret1 = 0;
-            ret1 = MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x69);
+            byte ret1 = MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x69);
             if (ret1 == 0)
                 return 0;
-            byte[] readByteArray = new byte[1];
-            readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);
+            byte[] readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, 1);
             return readByteArray[0];
         }
 
@@ -839,8 +806,7 @@ namespace RGB_Control
         public Point[] getGamutPoints()
         {
             Point[] gamutPoints = new Point[3];
-            Byte[] gamutReceived = new Byte[12];
-            gamutReceived = getReceivedData1(12);
+            Byte[] gamutReceived = getReceivedData1(12);
 
             UInt16 X, Y;
             X = (UInt16)(gamutReceived[0] * 16 * 16 + gamutReceived[1]);
@@ -865,8 +831,6 @@ namespace RGB_Control
         public Point CIEtoXYDisplay(UInt16 X, UInt16 Y)
         {
             Point tempPoint = new Point(0, 0);
-            tempPoint.X = (int)X / 22;
-            tempPoint.X += 43;
             // X = 10700 gives 10700 / 21.4 + 43 = 543.
             tempPoint.X = (int)(X / 21.4) + 43;
 
