@@ -22,12 +22,9 @@ namespace RGB_Control
         {
             savePixels(savWindow, bm);
         }
-        /// <summary>
-        /// Rectangle takes width before height, so the argument named height becomes the width.
-        /// </summary>
-        public PixelStore(int x, int y, int height, int width, Bitmap bm)
+        public PixelStore(int x, int y, int width, int height, Bitmap bm)
         {
-            Rectangle savWindow = new Rectangle(x, y, height, width);
+            Rectangle savWindow = new Rectangle(x, y, width, height);
             savePixels(savWindow, bm);
         }
 
