@@ -34,7 +34,7 @@ namespace RGB_Control
             this.hundredKhzRadioButton = new System.Windows.Forms.RadioButton();
             this.plcSlaveAddressGroupBox = new System.Windows.Forms.GroupBox();
             this.ox7aRadioButton = new System.Windows.Forms.RadioButton();
-            this.oxo1RadioButton = new System.Windows.Forms.RadioButton();
+            this.ox01RadioButton = new System.Windows.Forms.RadioButton();
             this.plbConnectionGroupBox = new System.Windows.Forms.GroupBox();
             this.plbListLabel = new System.Windows.Forms.Label();
             this.USBI2Cbridges = new System.Windows.Forms.ListBox();
@@ -105,7 +105,7 @@ namespace RGB_Control
             // plcSlaveAddressGroupBox
             // 
             this.plcSlaveAddressGroupBox.Controls.Add(this.ox7aRadioButton);
-            this.plcSlaveAddressGroupBox.Controls.Add(this.oxo1RadioButton);
+            this.plcSlaveAddressGroupBox.Controls.Add(this.ox01RadioButton);
             this.plcSlaveAddressGroupBox.Location = new System.Drawing.Point(3, 258);
             this.plcSlaveAddressGroupBox.Name = "plcSlaveAddressGroupBox";
             this.plcSlaveAddressGroupBox.Size = new System.Drawing.Size(350, 48);
@@ -125,14 +125,14 @@ namespace RGB_Control
             this.ox7aRadioButton.UseVisualStyleBackColor = true;
             this.ox7aRadioButton.CheckedChanged += new System.EventHandler(this.slaveAddress_CheckedChanged);
             // 
-            // oxo1RadioButton
+            // ox01RadioButton
             // 
-            this.oxo1RadioButton.Location = new System.Drawing.Point(9, 21);
-            this.oxo1RadioButton.Name = "oxo1RadioButton";
-            this.oxo1RadioButton.Size = new System.Drawing.Size(95, 24);
-            this.oxo1RadioButton.TabIndex = 18;
-            this.oxo1RadioButton.Text = "0x01";
-            this.oxo1RadioButton.CheckedChanged += new System.EventHandler(this.slaveAddress_CheckedChanged);
+            this.ox01RadioButton.Location = new System.Drawing.Point(9, 21);
+            this.ox01RadioButton.Name = "ox01RadioButton";
+            this.ox01RadioButton.Size = new System.Drawing.Size(95, 24);
+            this.ox01RadioButton.TabIndex = 18;
+            this.ox01RadioButton.Text = "0x01";
+            this.ox01RadioButton.CheckedChanged += new System.EventHandler(this.slaveAddress_CheckedChanged);
             // 
             // plbConnectionGroupBox
             // 
@@ -308,7 +308,7 @@ namespace RGB_Control
         private System.Windows.Forms.RadioButton hundredKhzRadioButton;
         private System.Windows.Forms.GroupBox plcSlaveAddressGroupBox;
         private System.Windows.Forms.RadioButton ox7aRadioButton;
-        private System.Windows.Forms.RadioButton oxo1RadioButton;
+        private System.Windows.Forms.RadioButton ox01RadioButton;
         private System.Windows.Forms.GroupBox plbConnectionGroupBox;
         private System.Windows.Forms.Label plbListLabel;
         private System.Windows.Forms.ListBox USBI2Cbridges;

@@ -30,7 +30,7 @@ namespace RGB_Control
             usbi2c5VPwrRadioButton.Checked = true;
 
             //defaulting this to slave address 0x01
-            oxo1RadioButton.Checked = true;
+            ox01RadioButton.Checked = true;
 
             //defaulting this to 400KHz
             fourHundredKhzRadioButton.Checked = true;
@@ -73,7 +73,7 @@ namespace RGB_Control
 
 
                 //Set slave Addresss based upon radio buttons
-                if (oxo1RadioButton.Checked)
+                if (ox01RadioButton.Checked)
                 {
                     MainForm.bridge.serialIF.slaveAddress = 0x01;
                 }
@@ -320,7 +320,7 @@ namespace RGB_Control
             hundredKhzRadioButton.Enabled = state;
             fourHundredKhzRadioButton.Enabled = state;
 
-            oxo1RadioButton.Enabled = state;
+            ox01RadioButton.Enabled = state;
             ox7aRadioButton.Enabled = state;
 
         }
@@ -352,7 +352,7 @@ namespace RGB_Control
             //so they can be restored after the activity
             if (USBI2Cbridges.SelectedIndex != -1)
             {
-                if (oxo1RadioButton.Checked)
+                if (ox01RadioButton.Checked)
                 {
                     curAddrSelect = 1;
                 }
@@ -389,7 +389,7 @@ namespace RGB_Control
             //restore the previous address value now we have finished
              if (curAddrSelect == 1)
              {
-                 oxo1RadioButton.Checked = true;
+                 ox01RadioButton.Checked = true;
              }
              else
              {

@@ -196,15 +196,15 @@ namespace RGB_Control
 
             byte[] readByteArray = MainForm.bridge.serialIF.read1(MainForm.bridge.serialIF.slaveAddress, len);     // for Serial version
 
-            String getReceivedAddr = ByteArrayToString(readByteArray);
-            return getReceivedAddr;
+            String receivedData = ByteArrayToString(readByteArray);
+            return receivedData;
         }
 
         /// <summary>
         /// Same read as getReceivedData but returns raw bytes, or null when the address write
         /// fails.
         /// </summary>
-        public Byte[] getReceivedData1(byte len)
+        public Byte[] getReceivedBytes(byte len)
         {
             byte ret1 = MainForm.bridge.serialIF.write1(MainForm.bridge.serialIF.slaveAddress, 1, 0x4A);       // for Serial version
 
@@ -806,7 +806,7 @@ namespace RGB_Control
         public Point[] getGamutPoints()
         {
             Point[] gamutPoints = new Point[3];
-            Byte[] gamutReceived = getReceivedData1(12);
+            Byte[] gamutReceived = getReceivedBytes(12);
 
             UInt16 X, Y;
             X = (UInt16)(gamutReceived[0] * 16 * 16 + gamutReceived[1]);

@@ -57,7 +57,7 @@ namespace RGB_Control.Tests
                 Rig.Call(rig.Main, "bridgeToolStripMenuItem_Click");
                 ListBox bridges = Rig.Get<ListBox>(rig.Dialog, "USBI2Cbridges");
                 RadioButton ox7a = Rig.Get<RadioButton>(rig.Dialog, "ox7aRadioButton");
-                RadioButton oxo1 = Rig.Get<RadioButton>(rig.Dialog, "oxo1RadioButton");
+                RadioButton ox01 = Rig.Get<RadioButton>(rig.Dialog, "ox01RadioButton");
 
                 ox7a.Checked = true;
                 Rig.Call(rig.Dialog, "blinkPLBButton_Click");
@@ -65,10 +65,10 @@ namespace RGB_Control.Tests
                 Assert.True(ox7a.Checked);
 
                 bridges.SelectedIndex = 1;
-                oxo1.Checked = true;
+                ox01.Checked = true;
                 Rig.Call(rig.Dialog, "blinkPLBButton_Click");
                 Assert.Equal(0x7A, MainForm.bridge.serialIF.dev.Outputs.DataBuf[2]);
-                Assert.True(oxo1.Checked);
+                Assert.True(ox01.Checked);
             }
         }
 
