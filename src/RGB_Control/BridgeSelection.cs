@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using CyUSB;
+using PowerLineBridgeDriver;
 
 namespace RGB_Control
 {
@@ -75,7 +76,7 @@ namespace RGB_Control
                 //Set slave Addresss based upon radio buttons
                 if (ox01RadioButton.Checked)
                 {
-                    MainForm.bridge.serialIF.slaveAddress = 0x01;
+                    MainForm.bridge.serialIF.slaveAddress = PLBConst.BRIDGEI2CADDR;
                 }
                 else if (ox7aRadioButton.Checked)
                 {
@@ -372,7 +373,7 @@ namespace RGB_Control
                 if (success == 0)
                 {
                     //See if 01 works...
-                    slaveAddress = 0x01;
+                    slaveAddress = PLBConst.BRIDGEI2CADDR;
                 }
 
                 //flash the green LED
@@ -430,7 +431,7 @@ namespace RGB_Control
 
             if ("0x01" == btn.Text)
             {
-                MainForm.bridge.serialIF.slaveAddress = 0x01;
+                MainForm.bridge.serialIF.slaveAddress = PLBConst.BRIDGEI2CADDR;
             }
             else if ("0x7A" == btn.Text)
             {
