@@ -39,10 +39,10 @@ namespace PowerLineBridgeDriver
         public const byte REGISTER_UNSOLICITED_MSG_NOTIF = 0x1E;      // Register for unsolicited message notification
 
         // Remote Node commands
-        public const byte GET_REMOTENODE_VERSION = 0x1F;
         /// <summary>
         /// Remote node commands start at 0x1F, above every local bridge command, which end at 0x1E.
         /// </summary>
+        public const byte GET_REMOTENODE_VERSION = 0x1F;
         public const byte RESET_REMOTENODE = 0x20;          // Reset Remote Node device
         public const byte RESET_REMOTENODE_DEFAULTS = 0x21; // Restore factory def. of Remote Node
         public const byte GET_REMOTENODE_STATE = 0x22;      // Get Remote Node state
